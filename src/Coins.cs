@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Coins : MonoBehaviour {
+	
+	
+	static Dictionary<string, int> g;
+	
+	public float speed = 1;
+	
+	
+	void Update () {
+		transform.Rotate(new Vector3 (transform.rotation.x + speed * Time.deltaTime, 0, 0));   
+	}
+	
+	/// <summary>
+	/// Only puoModel collects; hiding instead of destroying lets the pickup sound finish.
+	/// </summary>
+	void OnTriggerEnter(Collider collider) { 
+		switch (collider.gameObject.name) {
+		case "puoModel":
+			audio.Play ();
+			GetComponent<MeshRenderer> ().enabled = false; 
+			Gui1.points = Gui1.points + 1;
+			break;
+		}
+	}
+}
