@@ -113,7 +113,7 @@ public class GUIHandler : MonoBehaviour {
 					// to 10 frames, which Init counts down.
 					if (FoodButton.HitTest(Input.GetTouch(i).position)) {
 						if (ShopHandler.isShop) {
-							if (ShopHandler.currentCat == ShopCat.NA) {
+							if (ShopHandler.currentCat == ShopCat.nocat) {
 								ShopHandler.currentCat = ShopCat.food;	
 								ShopHandler.NextItem();
 								Init.roomChangeTimer = 10;
@@ -122,7 +122,7 @@ public class GUIHandler : MonoBehaviour {
 					}	
 					if (TeaButton.HitTest(Input.GetTouch(i).position)) {
 						if (ShopHandler.isShop) {
-							if (ShopHandler.currentCat == ShopCat.NA) {
+							if (ShopHandler.currentCat == ShopCat.nocat) {
 								ShopHandler.currentCat = ShopCat.tea;	
 								ShopHandler.NextItem();
 								Init.roomChangeTimer = 10;
@@ -131,7 +131,7 @@ public class GUIHandler : MonoBehaviour {
 					}
 					if (DressButton.HitTest(Input.GetTouch(i).position)) {
 						if (ShopHandler.isShop) {
-							if (ShopHandler.currentCat == ShopCat.NA) {
+							if (ShopHandler.currentCat == ShopCat.nocat) {
 								ShopHandler.currentCat = ShopCat.dress;	
 								ShopHandler.NextItem();
 								Init.roomChangeTimer = 10;
@@ -209,7 +209,7 @@ public class GUIHandler : MonoBehaviour {
 	
 	void ShopGUIChooser () {
 		if (ShopHandler.isShop) {
-			if (ShopHandler.currentCat == ShopCat.NA) {
+			if (ShopHandler.currentCat == ShopCat.nocat) {
 				FoodButton.gameObject.SetActive(true);
 				TeaButton.gameObject.SetActive(true);
 				DressButton.gameObject.SetActive(true);
@@ -224,7 +224,7 @@ public class GUIHandler : MonoBehaviour {
 	void ShopGUI() {
 		if (ShopHandler.isShop) {
 			if (ShopHandler.isShop) {
-				if (ShopHandler.currentCat != ShopCat.NA) {
+				if (ShopHandler.currentCat != ShopCat.nocat) {
 					FoodButton.gameObject.SetActive(false);
 					TeaButton.gameObject.SetActive(false);
 					DressButton.gameObject.SetActive(false);
