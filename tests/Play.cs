@@ -17,6 +17,13 @@ public static class Play
 	public static string Start () {
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
 		PlayerPrefs.DeleteAll();
+		return Restart();
+	}
+
+	/// <summary>
+	/// A new start of the program with the saved PlayerPrefs.
+	/// </summary>
+	public static string Restart () {
 		// Statics that only a new process sets back.
 		Init.isMute = false;
 		Init.gameMoney = 0;
