@@ -223,9 +223,11 @@ public class ShopHandler : MonoBehaviour
                     dress.price = Items.allDress[currentItem].price;
                     MyItems.glasses.Add(dress);
                 }
-                // Flags the catalogue for rebuilding. NextItem then moves the preview off the item
-                // just bought.
+                // Flags the catalogue for rebuilding and takes the dress out of it at once, so that
+                // NextItem shows the dress after it at the index the rebuilt catalogue gives it.
                 Items.updateDress = true;
+                Items.allDress.RemoveAt(currentItem);
+                currentItem--;
                 NextItem();
             }
         }

@@ -88,11 +88,14 @@ public class StoveHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Consumes one of the current tea and adds its stat deltas. It must only be called while
-    /// potions is non-empty.
+    /// Consumes one of the current tea and adds its stat deltas.
     /// </summary>
     public static void Drink()
     {
+        if (MyItems.potions.Count == 0)
+        {
+            return;
+        }
         MyItems.potions[currentItem].Drink();
         Destroy(currentObject);
         // The deltas are read after Drink, so this relies on the entry still being in the list.

@@ -69,8 +69,7 @@ public class WardrobeHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Index 0 means no hat is spawned, so the hat stored at index 0 is never shown and reads as
-    /// the "None" slot.
+    /// Index 0 is the "None" slot and spawns no hat; index k shows hats[k - 1].
     /// </summary>
     static void SpawnDress1()
     {
@@ -80,7 +79,7 @@ public class WardrobeHandler : MonoBehaviour
         }
         else
         {
-            currentObject = Items.SpawnDress(MyItems.hats[currentItem]);
+            currentObject = Items.SpawnDress(MyItems.hats[currentItem - 1]);
         }
     }
 
@@ -92,7 +91,7 @@ public class WardrobeHandler : MonoBehaviour
         }
         else
         {
-            currentObject2 = Items.SpawnDress(MyItems.glasses[currentItem2]);
+            currentObject2 = Items.SpawnDress(MyItems.glasses[currentItem2 - 1]);
         }
     }
 
@@ -102,14 +101,13 @@ public class WardrobeHandler : MonoBehaviour
         {
             Destroy(currentObject);
             currentItem++;
-            if (currentItem >= MyItems.hats.Count)
+            if (currentItem > MyItems.hats.Count)
             {
                 currentItem = 0;
             }
             SpawnDress1();
-            // The name is stored even at index 0, where SpawnDress1 shows nothing, so hatS can
-            // name a hat that isn't displayed.
-            MyItems.hatS = MyItems.hats[currentItem].name;
+            // The slot cycles None, each hat owned, then None again.
+            MyItems.hatS = currentItem == 0 ? "None" : MyItems.hats[currentItem - 1].name;
         }
     }
 
@@ -119,12 +117,12 @@ public class WardrobeHandler : MonoBehaviour
         {
             Destroy(currentObject2);
             currentItem2++;
-            if (currentItem2 >= MyItems.glasses.Count)
+            if (currentItem2 > MyItems.glasses.Count)
             {
                 currentItem2 = 0;
             }
             SpawnDress2();
-            MyItems.glassesS = MyItems.glasses[currentItem2].name;
+            MyItems.glassesS = currentItem2 == 0 ? "None" : MyItems.glasses[currentItem2 - 1].name;
         }
     }
 

@@ -32,6 +32,7 @@ public static class Play
 		SleepHandler.isSleep = false;
 		output = new StringWriter();
 		Console.SetOut(output);
+		Console.SetError(output);
 		Host.Start();
 		return Take();
 	}
@@ -43,9 +44,13 @@ public static class Play
 		return Take();
 	}
 
+	/// <summary>
+	/// What was printed since the last call; an exception in a frame fails the test.
+	/// </summary>
 	static string Take () {
 		string s = output.ToString();
 		output.GetStringBuilder().Clear();
+		Assert.DoesNotContain("Exception", s);
 		return s;
 	}
 }
