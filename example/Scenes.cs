@@ -14,6 +14,7 @@ public static class Scenes
 
 	public static void Register () {
 		Engine.Register("mainScene", MainScene);
+		Engine.Register("boxGame", BoxGame);
 	}
 
 	static GameObject Make (string name, Vector3 position) {
@@ -137,5 +138,27 @@ public static class Scenes
 		Solid("Shop", Front(shop, 0, 0), 10).AddComponent<ShopHandler>();
 		Solid("BoxGameDoor", Front(hall, -40, -15), 10).AddComponent<ChangeGameScene>().scene = "boxGame";
 		Solid("CoinGameDoor", Front(hall, 40, -15), 10).AddComponent<ChangeGameScene>().scene = "menu";
+	}
+
+	static void BoxGame () {
+		GameObject cam = Make("Main Camera", new Vector3(505, 2, -15));
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		GameObject box = Solid("Box", new Vector3(500, 1, 0), 2);
+		GameObject puo = new GameObject("puo");
+		puo.transform.parent = box.transform;
+		puo.transform.localPosition = new Vector3(0, -0.5f, 0);
+
+		GameObject game = new GameObject("BoxGame");
+		BoxRandomizer mixer = game.AddComponent<BoxRandomizer>();
+		mixer.box1 = box;
+		mixer.box2 = Solid("Box2", new Vector3(505, 1, 0), 2);
+		mixer.box3 = Solid("Box3", new Vector3(510, 1, 0), 2);
+		BoxGameHandler handler = game.AddComponent<BoxGameHandler>();
+		handler.puo = puo;
+		handler.bgSound = Sound(game, null);
+		handler.point = Text("pointText", 0.02f, 0.98f, "");
+		Text("Retry", 0.3f, 0.1f, "Retry");
+		Text("Quit", 0.6f, 0.1f, "Quit");
 	}
 }
