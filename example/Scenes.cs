@@ -15,6 +15,8 @@ public static class Scenes
 	public static void Register () {
 		Engine.Register("mainScene", MainScene);
 		Engine.Register("boxGame", BoxGame);
+		Engine.Register("menu", Menu);
+		Engine.Register("level10", Level10);
 	}
 
 	static GameObject Make (string name, Vector3 position) {
@@ -41,13 +43,29 @@ public static class Scenes
 		return t;
 	}
 
+	static AudioClip Clip (string name) {
+		AudioClip clip = new AudioClip();
+		clip.name = name;
+		return clip;
+	}
+
 	static AudioSource Sound (GameObject g, string clip) {
 		AudioSource s = g.AddComponent<AudioSource>();
-		if (clip != null) {
-			s.clip = new AudioClip();
-			s.clip.name = clip;
-		}
+		s.clip = clip == null ? null : Clip(clip);
 		return s;
+	}
+
+	static GameObject MainCamera (string name, Vector3 position) {
+		GameObject cam = Make(name, position);
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		return cam;
+	}
+
+	static GameObject Trigger (string name, Vector3 position) {
+		GameObject g = Solid(name, position, 2);
+		g.GetComponent<BoxCollider>().isTrigger = true;
+		return g;
 	}
 
 	/// <summary>
@@ -82,9 +100,7 @@ public static class Scenes
 	}
 
 	static void MainScene () {
-		GameObject cam = Make("Main Camera", hall + camOffset);
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
+		GameObject cam = MainCamera("Main Camera", hall + camOffset);
 		GameObject puo = Make("puo", hall);
 		Make("puoModel", hall).transform.parent = puo.transform;
 
@@ -141,9 +157,7 @@ public static class Scenes
 	}
 
 	static void BoxGame () {
-		GameObject cam = Make("Main Camera", new Vector3(505, 2, -15));
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
+		MainCamera("Main Camera", new Vector3(505, 2, -15));
 		GameObject box = Solid("Box", new Vector3(500, 1, 0), 2);
 		GameObject puo = new GameObject("puo");
 		puo.transform.parent = box.transform;
@@ -160,5 +174,56 @@ public static class Scenes
 		handler.point = Text("pointText", 0.02f, 0.98f, "");
 		Text("Retry", 0.3f, 0.1f, "Retry");
 		Text("Quit", 0.6f, 0.1f, "Quit");
+	}
+
+	static void Menu () {
+		MainCamera("Camera", new Vector3(0, 0, -10));
+		new GameObject("PublicVars").AddComponent<PublicVarsScript>();
+		Text("Play", 0.45f, 0.7f, "Play").gameObject.AddComponent<TouchbuttonScript>();
+		GUIText mute = Text("MuteButton", 0.05f, 0.95f, "Mute OFF");
+		mute.color = Color.red;
+		mute.gameObject.AddComponent<MuterScript>();
+		GameObject website = Solid("Website", new Vector3(0, -2, 0), 1);
+		website.AddComponent<MeshRenderer>();
+		website.AddComponent<AudioSource>();
+		Norviren link = website.AddComponent<Norviren>();
+		link.SelectSound = Clip("SelectSound");
+		link.SelectDownSound = Clip("SelectDownSound");
+	}
+
+	/// <summary>
+	/// The coins stand on Coinscript's spots, the boosters away from them on the player's side.
+	/// </summary>
+	static void Level10 () {
+		GameObject player = Solid("puoModel", new Vector3(0, 0, -40), 1);
+		player.tag = "Player";
+		player.AddComponent<Rigidbody>();
+		MainCamera("Camera", new Vector3(25, 20, -70)).AddComponent<SmoothLookAt>().target = player.transform;
+		for (int i = 1; i <= 3; i++) {
+			GameObject coin = Trigger("Coin" + i, new Vector3(0, 0, 0));
+			coin.AddComponent<MeshRenderer>();
+			coin.AddComponent<AudioSource>();
+			coin.AddComponent<Coins>();
+		}
+		new GameObject("CoinPlacer").AddComponent<Coinscript>();
+		Text("pointtext", 0.02f, 0.98f, "").gameObject.AddComponent<Gui1>();
+		GameObject music = new GameObject("Music");
+		AudioSource sound = Sound(music, null);
+		music.AddComponent<Gam2Sound>();
+		sound.Play();
+		Trigger("JumpBooster", new Vector3(0, 0, -20)).AddComponent<JumpBooster>();
+		Trigger("SpeedBooster", new Vector3(0, 0, -60)).AddComponent<SpeedBooster>().Way = new Vector3(1, 0, 0);
+		GameObject exit = Make("TeleporterOut", new Vector3(-40, 0, -80));
+		exit.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Trigger("Teleporter", new Vector3(-20, 0, -40)).AddComponent<Teleporter>().Teleporter_Out = exit.transform;
+		foreach (string name in new[] { "LeftJoystick", "RightJoystick" }) {
+			GUITexture stick = Texture(name, name == "LeftJoystick" ? 0.05f : 0.8f, 0.05f, 100, 100);
+			stick.enabled = false;
+			stick.gameObject.AddComponent<ApplicationPlatform>();
+		}
+		Text("cameraText", 0.02f, 0.9f, "").gameObject.AddComponent<cameratext>();
+		GameObject levelName = Make("LevelName", new Vector3(0, 5, 0));
+		levelName.AddComponent<TextMesh>();
+		levelName.AddComponent<LevelName>();
 	}
 }

@@ -8,6 +8,7 @@ public class Gui1 : MonoBehaviour
 	void Start ()
 	{
 		ptext = GameObject.Find("pointtext");
+		points = 0;
 	}
 
 	void Update ()

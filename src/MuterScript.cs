@@ -27,17 +27,17 @@ public class MuterScript : MonoBehaviour
 						if (Input.GetTouch(i).phase == TouchPhase.Began)   
 						{    
 							// Label, colour and flag change together so the text shows the state.
-							if (!PublicVarsScript.isMute) 
+							if (!Init.isMute) 
 							{
 							guiText.text = "Mute ON";
 							guiText.color = Color.green;
-							PublicVarsScript.isMute = true;
+							Init.isMute = true;
 							}				
 							else
 							{
 							guiText.text = "Mute OFF";
 							guiText.color = Color.red;
-							PublicVarsScript.isMute = false; 
+							Init.isMute = false; 
 							}
 						}
 					}

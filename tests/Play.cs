@@ -30,6 +30,7 @@ public static class Play
 		BathHandler.isBath = false;
 		ToiletHandler.isToilet = false;
 		SleepHandler.isSleep = false;
+		Application.platform = RuntimePlatform.Android;
 		output = new StringWriter();
 		Console.SetOut(output);
 		Console.SetError(output);
