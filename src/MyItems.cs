@@ -238,6 +238,8 @@ public class MyItems : MonoBehaviour {
 			// "None", or a name missing from Items.allDress, spawns nothing.
 			SetDress(hatS);
 			SetDress(glassesS);
+			// The catalogue was built before the dresses owned were loaded; rebuilt, it leaves them out.
+			Items.updateDress = true;
 		}
 	}
 

@@ -94,6 +94,10 @@ public class PanelTests
 		Play.Do("tap buyButton");
 		Assert.Equal(100, MyItems.money);
 		Assert.Equal(new[] { "Hat2", "Hat3" }, MyItems.hats.ConvertAll(d => d.name));
+		Play.Do("key Escape");
+		Play.Restart();
+		Play.Do("wait 0.02");
+		Assert.Equal(new[] { "Hat1", "Glasses1", "Glasses2", "Glasses3" }, Items.allDress.ConvertAll(d => d.name));
 	}
 
 	[Fact]
