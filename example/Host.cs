@@ -37,9 +37,10 @@ public static class Host
 			case "key": Engine.Frame(null, Enum.Parse<KeyCode>(words[1])); break;
 			case "move": {
 				int n = words.Length;
-				GameObject g = GameObject.Find(string.Join(" ", words, 1, n - 4));
+				string name = string.Join(" ", words, 1, n - 4);
+				GameObject g = GameObject.Find(name);
 				if (g == null) {
-					Console.WriteLine(string.Join(" ", words, 1, n - 4) + " is not in the scene");
+					Console.WriteLine(name + " is not in the scene");
 					break;
 				}
 				g.transform.position = new Vector3(Number(words[n - 3]), Number(words[n - 2]), Number(words[n - 1]));
