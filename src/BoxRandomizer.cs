@@ -34,7 +34,7 @@ public class BoxRandomizer : MonoBehaviour {
 		if ((startMixing) && (!endMixing) && (mixTime == 0)) {
 			mixTime = Random.Range(3, 8);
 		}
-		if  ((mixTime > 0) && (startMixing)) {	
+		if  (((mixTime > 0) || (!endMove)) && (startMixing)) {	
 			Debug.Log(moveType.ToString());
 			if (endMove) {
 				// A new swap is chosen only after the previous one has ended.

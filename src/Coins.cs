@@ -10,7 +10,7 @@ public class Coins : MonoBehaviour {
 	
 	
 	void Update () {
-		transform.Rotate(new Vector3 (transform.rotation.x + speed * Time.deltaTime, 0, 0));   
+		transform.Rotate(new Vector3 (speed * Time.deltaTime, 0, 0));   
 	}
 	
 	/// <summary>
@@ -21,6 +21,7 @@ public class Coins : MonoBehaviour {
 		case "puoModel":
 			audio.Play ();
 			GetComponent<MeshRenderer> ().enabled = false; 
+			GetComponent<Collider> ().enabled = false;
 			Gui1.points = Gui1.points + 1;
 			break;
 		}

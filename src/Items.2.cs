@@ -206,12 +206,12 @@ public class Items :  MonoBehaviour {
 
 
 	/// <summary>
-	/// The prefab path is the lower-case food name. For a name not listed, the empty GameObject
-	/// created below is returned.
+	/// The prefab path is the lower-case food name. For a name not listed, an empty GameObject is
+	/// returned.
 	/// </summary>
 	public static GameObject SpawnFood(Food food, Transform parent){
 
-		GameObject temp = new GameObject();
+		GameObject temp = null;
 		switch(food.name){
 			case "Apple": {
 				temp = Instantiate(Resources.Load("apple"),food.position,Quaternion.Euler(food.rotation)) as GameObject; 
@@ -243,7 +243,7 @@ public class Items :  MonoBehaviour {
 				temp.transform.parent = parent;
 				break;
 			}
-			default: break;
+			default: temp = new GameObject(); break;
 		}
 		return temp;
 	}
@@ -260,7 +260,7 @@ public class Items :  MonoBehaviour {
 	/// is replaced by the localPosition set afterwards.
 	/// </summary>
 	public static GameObject SpawnDress(Dress dress){
-		GameObject temp = new GameObject();
+		GameObject temp = null;
 		switch(dress.name){
 		case "Hat1": {
 			temp = Instantiate(Resources.Load("Hat1"),new Vector3(0.0118202f,0.3415499f,0.01356486f),Quaternion.Euler(new Vector3(0,0,0))) as GameObject; 
@@ -306,7 +306,7 @@ public class Items :  MonoBehaviour {
 			temp.tag = "Dress";
 			break;
 		}
-		default: break;
+		default: temp = new GameObject(); break;
 		}
 		return temp;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -235,7 +236,7 @@ public class MyItems : MonoBehaviour {
 			}
 			hatS = PlayerPrefs.GetString("CurHat");
 			glassesS = PlayerPrefs.GetString("CurGlasses");
-			// "None", or a name missing from Items.allDress, spawns nothing.
+			// "None", or a name not among the dresses owned, spawns nothing.
 			SetDress(hatS);
 			SetDress(glassesS);
 			// The catalogue was built before the dresses owned were loaded; rebuilt, it leaves them out.
@@ -270,7 +271,7 @@ public class MyItems : MonoBehaviour {
 	}
 
 	void SetDress(string dress){
-		foreach(Dress current in Items.allDress){
+		foreach(Dress current in hats.Concat(glasses)){
 			if(current.name.CompareTo(dress) == 0){
 				Items.SpawnDress(current);
 				break;

@@ -132,7 +132,7 @@ public class ShopHandler : MonoBehaviour
 
     /// <summary>
     /// Charges the price and adds the current item to the player's inventory. It does nothing if
-    /// money is short. Every branch indexes the catalogue with currentItem, so the category must
+    /// money is short, or once every dress is bought. Every branch indexes the catalogue with currentItem, so the category must
     /// hold that index.
     /// </summary>
     public static void Buy()
@@ -203,7 +203,7 @@ public class ShopHandler : MonoBehaviour
         }
         else if (currentCat == ShopCat.dress)
         {
-            if (MyItems.money >= Items.allDress[currentItem].price)
+            if (Items.allDress.Count > 0 && MyItems.money >= Items.allDress[currentItem].price)
             {
                 MyItems.money -= Items.allDress[currentItem].price;
                 // Hats and glasses go to separate lists, which the wardrobe cycles independently.

@@ -56,5 +56,12 @@ public class BoxGameTests
 		Assert.DoesNotContain("Retry", shown);
 		Assert.False(BoxRandomizer.endMixing);
 		WaitForTheLastSwap();
+
+		// The last swap drawn is played out too, and leaves the boxes on their slots.
+		string[] boxes = { "Box", "Box2", "Box3" };
+		Play.Do("wait 0.1");
+		Assert.Contains(boxes, b => GameObject.Find(b).transform.position.y > 1);
+		Play.Do("wait 2");
+		Assert.All(boxes, b => Assert.Equal(1, GameObject.Find(b).transform.position.y));
 	}
 }

@@ -66,6 +66,8 @@ public class CoinHuntTests
 		Assert.False(Get<MeshRenderer>("Coin1").enabled);
 		Assert.Contains("pointtext: Coins collected: 1", Play.Do("wait 0.02", "show"));
 		Move("puoModel", spots[1]);
+		Move("puoModel", spots[0]);
+		Assert.Contains("pointtext: Coins collected: 2", Play.Do("wait 0.02", "show"));
 		Assert.Contains("sound: Coin3", Move("puoModel", spots[2]));
 		Play.Do("wait 0.02");
 		Assert.Equal("mainScene", Application.loadedLevelName);

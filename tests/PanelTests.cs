@@ -98,6 +98,12 @@ public class PanelTests
 		Play.Restart();
 		Play.Do("wait 0.02");
 		Assert.Equal(new[] { "Hat1", "Glasses1", "Glasses2", "Glasses3" }, Items.allDress.ConvertAll(d => d.name));
+
+		MyItems.money = 1500;
+		Play.Do("tap ShopDoor", "wait 0.2", "tap Shop", "tap dressButton", "tap buyButton", "tap buyButton", "tap buyButton", "tap buyButton");
+		Assert.Contains("infoText: You have all dresses!", Play.Do("tap buyButton", "show"));
+		Assert.Equal(0, MyItems.money);
+		Assert.Equal(3, MyItems.glasses.Count);
 	}
 
 	[Fact]

@@ -46,9 +46,11 @@ namespace UnityEngine
         }
     }
 
+    // A disabled collider is left out of triggers and raycasts.
     public class Collider : Component
     {
         public bool isTrigger;
+        public bool enabled = true;
     }
 
     // An axis-aligned box round the transform's world position; rotation is ignored.

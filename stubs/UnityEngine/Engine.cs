@@ -86,7 +86,7 @@ namespace UnityEngine
             {
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
             }
-            List<BoxCollider> boxes = Live<BoxCollider>().ToList();
+            List<BoxCollider> boxes = Live<BoxCollider>().Where(b => b.enabled).ToList();
             for (int i = 0; i < boxes.Count; i++)
             {
                 for (int j = i + 1; j < boxes.Count; j++)

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -145,7 +146,7 @@ namespace UnityEngine
         {
             hit = new RaycastHit();
             float nearest = float.MaxValue;
-            foreach (BoxCollider box in Engine.Live<BoxCollider>())
+            foreach (BoxCollider box in Engine.Live<BoxCollider>().Where(b => b.enabled))
             {
                 float near = 0, far = float.MaxValue;
                 float[] o = { ray.origin.x, ray.origin.y, ray.origin.z };
