@@ -132,8 +132,8 @@ public class ShopHandler : MonoBehaviour
 
     /// <summary>
     /// Charges the price and adds the current item to the player's inventory. It does nothing if
-    /// money is short, or once every dress is bought. Every branch indexes the catalogue with currentItem, so the category must
-    /// hold that index.
+    /// money is short, or once every dress is bought. Every branch indexes the catalogue with
+    /// currentItem, so the category must hold that index.
     /// </summary>
     public static void Buy()
     {

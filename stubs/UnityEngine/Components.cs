@@ -46,7 +46,6 @@ namespace UnityEngine
         }
     }
 
-    // A disabled collider is left out of triggers and raycasts.
     public class Collider : Component
     {
         public bool isTrigger;

@@ -23,6 +23,9 @@ namespace UnityEngine
 
         internal static IEnumerable<T> Live<T>() where T : Component { return Live().SelectMany(g => g.components.OfType<T>()); }
 
+        // The colliders that triggers and raycasts see: live and enabled.
+        internal static IEnumerable<BoxCollider> Colliders() { return Live<BoxCollider>().Where(b => b.enabled); }
+
         public static void Register(string level, Action setup) { setups[level] = setup; }
 
         // Starts afresh with the named level, dropping every object, kept ones too.
@@ -86,7 +89,7 @@ namespace UnityEngine
             {
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
             }
-            List<BoxCollider> boxes = Live<BoxCollider>().Where(b => b.enabled).ToList();
+            List<BoxCollider> boxes = Colliders().ToList();
             for (int i = 0; i < boxes.Count; i++)
             {
                 for (int j = i + 1; j < boxes.Count; j++)

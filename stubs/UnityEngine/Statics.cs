@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -146,7 +145,7 @@ namespace UnityEngine
         {
             hit = new RaycastHit();
             float nearest = float.MaxValue;
-            foreach (BoxCollider box in Engine.Live<BoxCollider>().Where(b => b.enabled))
+            foreach (BoxCollider box in Engine.Colliders())
             {
                 float near = 0, far = float.MaxValue;
                 float[] o = { ray.origin.x, ray.origin.y, ray.origin.z };
