@@ -75,7 +75,7 @@ public class GUIHandler : MonoBehaviour {
 								StoveHandler.NextItem();	
 							} else {
 								if (WardrobeHandler.isWardrobe) {
-									WardrobeHandler.NextItem2();	
+									WardrobeHandler.NextGlasses();	
 								} else {
 									if (ShopHandler.isShop) {
 										ShopHandler.NextItem();	
@@ -84,11 +84,11 @@ public class GUIHandler : MonoBehaviour {
 							}		
 						}
 					}
-					// The second arrow exists only for the wardrobe and calls NextItem, while the
-					// shared arrow calls NextItem2.
+					// The second arrow exists only for the wardrobe and cycles hats, while the
+					// shared arrow cycles its glasses.
 					if (Arrow2.HitTest(Input.GetTouch(i).position)) {
 						if (WardrobeHandler.isWardrobe) {
-							WardrobeHandler.NextItem();	
+							WardrobeHandler.NextHat();	
 						}
 					}
 					if (EatButton.HitTest(Input.GetTouch(i).position)) {

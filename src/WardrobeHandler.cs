@@ -8,15 +8,15 @@ public class WardrobeHandler : MonoBehaviour
 {
     public static bool isWardrobe;
     public static string info;
-    static int currentItem;
-    static int currentItem2;
-    static GameObject currentObject;
-    static GameObject currentObject2;
+    static int currentHat;
+    static int currentGlasses;
+    static GameObject hatObject;
+    static GameObject glassesObject;
     void Start()
     {
         isWardrobe = false;
-        currentItem = 0;
-        currentItem2 = 0;
+        currentHat = 0;
+        currentGlasses = 0;
         info = string.Empty;
     }
     void Update()
@@ -49,8 +49,8 @@ public class WardrobeHandler : MonoBehaviour
                             if (!FridgeHandler.isFridge && !StoveHandler.isStove)
                             {
                                 isWardrobe = true;
-                                currentItem = 0;
-                                currentItem2 = 0;
+                                currentHat = 0;
+                                currentGlasses = 0;
                                 // Opening resets both slots to "None" and clears spawned dresses,
                                 // so selection restarts at index 0.
                                 MyItems.hatS = "None";
@@ -71,58 +71,58 @@ public class WardrobeHandler : MonoBehaviour
     /// <summary>
     /// Index 0 is the "None" slot and spawns no hat; index k shows hats[k - 1].
     /// </summary>
-    static void SpawnDress1()
+    static void SpawnHat()
     {
-        if(currentItem==0)
+        if(currentHat==0)
         {
-            Destroy(currentObject);
+            Destroy(hatObject);
         }
         else
         {
-            currentObject = Items.SpawnDress(MyItems.hats[currentItem - 1]);
+            hatObject = Items.SpawnDress(MyItems.hats[currentHat - 1]);
         }
     }
 
-    static void SpawnDress2()
+    static void SpawnGlasses()
     {
-        if (currentItem2 == 0)
+        if (currentGlasses == 0)
         {
-            Destroy(currentObject2);
+            Destroy(glassesObject);
         }
         else
         {
-            currentObject2 = Items.SpawnDress(MyItems.glasses[currentItem2 - 1]);
+            glassesObject = Items.SpawnDress(MyItems.glasses[currentGlasses - 1]);
         }
     }
 
-    public static void NextItem()
+    public static void NextHat()
     {
         if (MyItems.hats.Count > 0)
         {
-            Destroy(currentObject);
-            currentItem++;
-            if (currentItem > MyItems.hats.Count)
+            Destroy(hatObject);
+            currentHat++;
+            if (currentHat > MyItems.hats.Count)
             {
-                currentItem = 0;
+                currentHat = 0;
             }
-            SpawnDress1();
+            SpawnHat();
             // The slot cycles None, each hat owned, then None again.
-            MyItems.hatS = currentItem == 0 ? "None" : MyItems.hats[currentItem - 1].name;
+            MyItems.hatS = currentHat == 0 ? "None" : MyItems.hats[currentHat - 1].name;
         }
     }
 
-    public static void NextItem2()
+    public static void NextGlasses()
     {
         if (MyItems.glasses.Count > 0)
         {
-            Destroy(currentObject2);
-            currentItem2++;
-            if (currentItem2 > MyItems.glasses.Count)
+            Destroy(glassesObject);
+            currentGlasses++;
+            if (currentGlasses > MyItems.glasses.Count)
             {
-                currentItem2 = 0;
+                currentGlasses = 0;
             }
-            SpawnDress2();
-            MyItems.glassesS = currentItem2 == 0 ? "None" : MyItems.glasses[currentItem2 - 1].name;
+            SpawnGlasses();
+            MyItems.glassesS = currentGlasses == 0 ? "None" : MyItems.glasses[currentGlasses - 1].name;
         }
     }
 
