@@ -9,7 +9,7 @@ public class BoxGameHandler : MonoBehaviour {
 	public GameObject puo;
 	GUIText retry;
 	GUIText quit;
-	bool puoMDir;
+	bool puoMovesDown;
 	bool movePuo;
 	bool isWin;
 	bool isGameOver;
@@ -22,7 +22,7 @@ public class BoxGameHandler : MonoBehaviour {
 		quit = GameObject.Find("Quit").GetComponent<GUIText>();
 		retry.gameObject.SetActive(false);
 		quit.gameObject.SetActive(false);
-		puoMDir = false;
+		puoMovesDown = false;
 		coin = 0;
 		if (!Init.isMute) {
 			bgSound.Play();
@@ -98,15 +98,15 @@ public class BoxGameHandler : MonoBehaviour {
 	bool MovePuo () {
 		// One sweep goes up in 0.03 steps until y reaches 0.5, then down until y reaches -0.5,
 		// about 34 frames each way from rest.
-		if (!puoMDir) {
+		if (!puoMovesDown) {
 			puo.transform.localPosition = new Vector3(puo.transform.localPosition.x, puo.transform.localPosition.y + 0.03f, puo.transform.localPosition.z);
 			if (puo.transform.localPosition.y >= 0.5) {
-				puoMDir = true;
+				puoMovesDown = true;
 			}
 		} else {
 			puo.transform.localPosition = new Vector3(puo.transform.localPosition.x, puo.transform.localPosition.y - 0.03f, puo.transform.localPosition.z);
 			if (puo.transform.localPosition.y <= -0.5) {
-				puoMDir = false;
+				puoMovesDown = false;
 				return false;
 			}			
 		}

@@ -48,55 +48,55 @@ public class BoxRandomizer : MonoBehaviour {
 					endMixing = true;
 				}
 			} else {
-				// Cases 1–6 swap the boxes in slots 500 and 505 with Move1; cases 7–12 swap slots
-				// 505 and 510 with Move2. The first box named sits in the lower slot.
+				// Cases 1–6 swap the boxes in slots 500 and 505 with MoveLeftPair; cases 7–12 swap
+				// slots 505 and 510 with MoveRightPair. The first box named sits in the lower slot.
 				switch (moveType) {
 					case 1 : {
-						endMove = Move1(box1, box2);
+						endMove = MoveLeftPair(box1, box2);
 						break;
 					}
 					case 2 : {
-						endMove = Move1(box2, box1);
+						endMove = MoveLeftPair(box2, box1);
 						break;
 					}
 					case 3 : {
-						endMove = Move1(box2, box3);
+						endMove = MoveLeftPair(box2, box3);
 						break;
 					}
 					case 4 : {
-						endMove = Move1(box3, box2);
+						endMove = MoveLeftPair(box3, box2);
 						break;
 					}
 					case 5 : {
-						endMove = Move1(box1, box3);
+						endMove = MoveLeftPair(box1, box3);
 						break;
 					}
 					case 6 : {
-						endMove = Move1(box3, box1);
+						endMove = MoveLeftPair(box3, box1);
 						break;
 					}
 					case 7 : {
-						endMove = Move2(box1, box2);
+						endMove = MoveRightPair(box1, box2);
 						break;
 					}
 					case 8 : {
-						endMove = Move2(box2, box1);
+						endMove = MoveRightPair(box2, box1);
 						break;
 					}
 					case 9 : {
-						endMove = Move2(box2, box3);
+						endMove = MoveRightPair(box2, box3);
 						break;
 					}
 					case 10 : {
-						endMove = Move2(box3, box2);
+						endMove = MoveRightPair(box3, box2);
 						break;
 					}
 					case 11 : {
-						endMove = Move2(box1, box3);
+						endMove = MoveRightPair(box1, box3);
 						break;
 					}
 					case 12 : {
-						endMove = Move2(box3, box1);
+						endMove = MoveRightPair(box3, box1);
 						break;
 					}					
 				}
@@ -108,7 +108,7 @@ public class BoxRandomizer : MonoBehaviour {
 	/// Three phases: b1 rises to y 3, then both slide toward each other's slot, then b1 drops back
 	/// to y 1. The final step snaps both to exact slot values.
 	/// </summary>
-	bool Move1 (GameObject b1, GameObject b2) {
+	bool MoveLeftPair (GameObject b1, GameObject b2) {
 		if ((b1.transform.position.y < 3f) && (!movePhase)) {
 			b1.transform.position = new Vector3(b1.transform.position.x, b1.transform.position.y + speed, b1.transform.position.z);
 		} else {
@@ -135,7 +135,7 @@ public class BoxRandomizer : MonoBehaviour {
 		return false;
 	}
 	
-		bool Move2 (GameObject b1, GameObject b2) {
+		bool MoveRightPair (GameObject b1, GameObject b2) {
 		if ((b1.transform.position.y < 3f) && (!movePhase)) {
 			b1.transform.position = new Vector3(b1.transform.position.x, b1.transform.position.y + speed, b1.transform.position.z);
 		} else {

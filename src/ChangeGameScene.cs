@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class ChangeGameScene : MonoBehaviour {
 	public string scene;
-	bool cs;
+	bool changeScene;
 	
 	// Use this for initialization
 	void Start () {
-		cs = false;
+		changeScene = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		TapSelect();
-		if (cs) {
+		if (changeScene) {
 			// The load waits until saveGame is cleared again, so the save started by the tap can
 			// finish first.
 			if (!MyItems.saveGame) {
-				cs = false;
+				changeScene = false;
 				Application.LoadLevel(scene);
 			}
 		}
@@ -38,7 +38,7 @@ public class ChangeGameScene : MonoBehaviour {
 						if (Physics.Raycast(ray, out hitInfo)) {
 							// и если мы попали
 							if (hitInfo.transform.name.CompareTo(name) == 0) {
-								cs = true;
+								changeScene = true;
 								MyItems.saveGame = true;
 								MyItems.tiredness -= 20;
 								MyItems.happiness += 20;

@@ -142,18 +142,18 @@ public class ShopHandler : MonoBehaviour
             if (MyItems.money >= Items.allFood[currentItem].price)
             {
                 MyItems.money -= Items.allFood[currentItem].price;
-                bool kk = false;
+                bool owned = false;
                 foreach (Food obj in MyItems.foods)
                 {
                     // Items are matched by name. A repeat purchase raises the owned count instead
                     // of adding a second entry.
                     if (Items.allFood[currentItem].name.CompareTo(obj.name) == 0)
                     {
-                        kk = true;
+                        owned = true;
                         obj.count++;
                     }
                 }
-                if (!kk)
+                if (!owned)
                 {
                     Food food = new Food();
                     food.name = Items.allFood[currentItem].name;
@@ -174,16 +174,16 @@ public class ShopHandler : MonoBehaviour
             if (MyItems.money >= Items.allTea[currentItem].price)
             {
                 MyItems.money -= Items.allTea[currentItem].price;
-                bool kk = false;
+                bool owned = false;
                 foreach (Potion obj in MyItems.potions)
                 {
                     if (Items.allTea[currentItem].name.CompareTo(obj.name) == 0)
                     {
-                        kk = true;
+                        owned = true;
                         obj.count++;
                     }
                 }
-                if (!kk)
+                if (!owned)
                 {
                     Potion potion = new Potion();
                     potion.name = Items.allTea[currentItem].name;

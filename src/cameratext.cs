@@ -3,7 +3,7 @@ using UnityEngine;
 public class cameratext: MonoBehaviour
 {
 
-    private GameObject ear;
+    private GameObject cameraObject;
 
 
     // Use this for initialization
@@ -18,9 +18,9 @@ public class cameratext: MonoBehaviour
     {
       
 
-        ear=GameObject.Find("Camera");  
+        cameraObject=GameObject.Find("Camera");  
  
 				// Shows the quaternion's y component, not an angle in degrees.
-				guiText.text=ear.transform.rotation.y.ToString();
+				guiText.text=cameraObject.transform.rotation.y.ToString();
     }
 }
