@@ -1,10 +1,7 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class Coins : MonoBehaviour {
 	
-	
-	static Dictionary<string, int> g;
 	
 	public float speed = 1;
 	

@@ -223,12 +223,10 @@ public class GUIHandler : MonoBehaviour {
 	/// </summary>
 	void ShopGUI() {
 		if (ShopHandler.isShop) {
-			if (ShopHandler.isShop) {
-				if (ShopHandler.currentCat != ShopCat.nocat) {
-					FoodButton.gameObject.SetActive(false);
-					TeaButton.gameObject.SetActive(false);
-					DressButton.gameObject.SetActive(false);
-				}
+			if (ShopHandler.currentCat != ShopCat.nocat) {
+				FoodButton.gameObject.SetActive(false);
+				TeaButton.gameObject.SetActive(false);
+				DressButton.gameObject.SetActive(false);
 			}
 			if (ShopHandler.currentCat == ShopCat.food) {
 				ToolText.text = "Food";

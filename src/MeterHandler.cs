@@ -17,16 +17,11 @@ public class MeterHandler : MonoBehaviour {
 	void Update () {
 		// Each bar's pixel height equals its meter value, so the 0–100 clamp in MyItems keeps bars
 		// at most 100 pixels tall. X, y and width keep their current values.
-		Rect r = new Rect(health.pixelInset.x, health.pixelInset.y, health.pixelInset.width, (float)MyItems.health);
-		health.pixelInset = r;
-		Rect r2 = new Rect(clean.pixelInset.x, clean.pixelInset.y, clean.pixelInset.width, (float)MyItems.cleanness);
-		clean.pixelInset = r2;
-		Rect r3 = new Rect(food.pixelInset.x, food.pixelInset.y, food.pixelInset.width, (float)MyItems.food);
-		food.pixelInset = r3;
-		Rect r4 = new Rect(energy.pixelInset.x, energy.pixelInset.y, energy.pixelInset.width, (float)MyItems.tiredness);
-		energy.pixelInset = r4;
-		Rect r5 = new Rect(happy.pixelInset.x, happy.pixelInset.y, happy.pixelInset.width, (float)MyItems.happiness);
-		happy.pixelInset = r5;
+		health.pixelInset = new Rect(health.pixelInset.x, health.pixelInset.y, health.pixelInset.width, MyItems.health);
+		clean.pixelInset = new Rect(clean.pixelInset.x, clean.pixelInset.y, clean.pixelInset.width, MyItems.cleanness);
+		food.pixelInset = new Rect(food.pixelInset.x, food.pixelInset.y, food.pixelInset.width, MyItems.food);
+		energy.pixelInset = new Rect(energy.pixelInset.x, energy.pixelInset.y, energy.pixelInset.width, MyItems.tiredness);
+		happy.pixelInset = new Rect(happy.pixelInset.x, happy.pixelInset.y, happy.pixelInset.width, MyItems.happiness);
 		money.text = MyItems.money.ToString() + "$";
 	}
 }

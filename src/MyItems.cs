@@ -116,12 +116,11 @@ public class MyItems : MonoBehaviour {
 
 	void SaveGame(){
 
-		string defTime = "Time";
 		// This is local time in seconds since 1970, stored as a float. Near 1.7e9 a float steps in
 		// 128-second units, so away time is only that precise.
 		TimeSpan realTime = (DateTime.Now - new DateTime(1970, 1, 1));
 		float timeStamp = (float)realTime.TotalSeconds;
-		PlayerPrefs.SetFloat(defTime, timeStamp);
+		PlayerPrefs.SetFloat("Time", timeStamp);
 		PlayerPrefs.SetInt("Money",money);
 		PlayerPrefs.SetInt("Health",health);
 		PlayerPrefs.SetInt("Food", food);
